@@ -25,9 +25,7 @@ namespace DeocdeChip_DicrectCodeND
         
         public List<TSource> GetPackages<TSource>()
         {
-            List<TSource> fs = new List<TSource>();
-
-            return fs;
+            return new List<TSource>();
         }
         #endregion
 
